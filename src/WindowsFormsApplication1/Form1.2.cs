@@ -225,7 +225,7 @@ namespace WindowsFormsApplication1
 				    	case 75:
 				    		comboBox7.SelectedIndex = 3;
 				    		break;
-				    	case 96:
+				    	case 0x96:
 				    		comboBox7.SelectedIndex = 4;
 				    		break;
 				    	case 225:

@@ -1,7 +1,7 @@
 using System.IO.Ports;
 using System.Timers;
 using System.Windows.Forms;
-using WindowsFormsApplication1.Properties;
+using PH_08.Properties;
 
 namespace WindowsFormsApplication1
 {
