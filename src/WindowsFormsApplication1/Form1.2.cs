@@ -146,7 +146,8 @@ namespace WindowsFormsApplication1
 		/// <summary>
 		/// Opens the port, reads the device's whole configuration block in one request and fills
 		/// the form from it. Any exception from opening, the exchange or the form updates ends in
-		/// the catch below, which reports a COM port problem whatever the actual cause was.
+		/// the catch below, which reports a COM port problem whatever the actual cause was and closes
+		/// the port.
 		/// </summary>
 		private void ConnectPort()
 		{
@@ -206,7 +207,7 @@ namespace WindowsFormsApplication1
                 		List<byte> Master_Timeout1 = new List<byte>();
                 		Master_Timeout1.Add(backdata.Data_Modbus[1]);
 				     	Master_Timeout1.Add(backdata.Data_Modbus[0]);
-				    	int Mastertimeout = BitConverter.ToInt16(Master_Timeout1.ToArray(),0);
+				    	int Mastertimeout = BitConverter.ToUInt16(Master_Timeout1.ToArray(),0);
 				    	textBox1.Text = Convert.ToString(Mastertimeout);
 				    	
 				    	// Byte 2 is a code that maps to the list position in comboBox7. A code not
@@ -979,6 +980,7 @@ namespace WindowsFormsApplication1
 			{
 				listBox1.Items.Add("Connected Flase!! Check COM PORT");
 				MessageBox.Show("Connected Flase!! Check COM PORT");
+				port.Close();
 			}
 
 		}
@@ -1016,9 +1018,9 @@ namespace WindowsFormsApplication1
 			
 			try
 			{
-				// Convert.ToInt16 throws for text that is not a number or does not fit in a short.
+				// Convert.ToUInt16 throws for text that is not a number from 0 to 65535.
 				// The catch below reports that as a timeout entry error.
-				int Mastertimeout = Convert.ToInt16(textBox1.Text);
+				int Mastertimeout = Convert.ToUInt16(textBox1.Text);
 				Master_Timeout = BitConverter.GetBytes(Mastertimeout);
 				
 				if(port.IsOpen)
@@ -1098,9 +1100,10 @@ namespace WindowsFormsApplication1
 					MessageBox.Show("Error !! Please Your Check Baud Rate, Parity, Stop Bits, Slave Address");
 				}
 			}
-			catch 
+			catch (Exception ex)
 			{
-				MessageBox.Show("Enter Master Timeout 0 - 65535");
+				ushort timeout;
+				MessageBox.Show(ushort.TryParse(textBox1.Text, out timeout) ? ex.Message : "Enter Master Timeout 0 - 65535");
 			}
 			
 			

@@ -111,6 +111,22 @@ namespace PH_08.Tests
         }
 
         [Fact]
+        public void ConnectClosesThePortWhenTheReplyHoldsAValueTheFormCannotShow()
+        {
+            using (Pty pty = new Pty())
+            using (Screen screen = new Screen())
+            {
+                byte[] body = new byte[311];
+                body[0] = 1; body[1] = 3; body[2] = 0x34; body[8] = 7;
+                pty.Answer(Pty.Frame(body));
+                screen.Connect(pty.Name);
+                Assert.Equal(new[] { "Connected Flase!! Check COM PORT" }, screen.Messages);
+                Assert.False(screen.Port.IsOpen);
+                Assert.True(screen.Get<Button>("button1").Enabled);
+            }
+        }
+
+        [Fact]
         public void DisconnectClosesThePortAndUnlocksTheConnection()
         {
             using (Device device = new Device())
