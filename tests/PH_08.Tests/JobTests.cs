@@ -93,34 +93,24 @@ namespace PH_08.Tests
             }
         }
 
-        [Fact]
-        public void ConnectRefusesAReplyThatFailsItsCrcAndClosesThePort()
+        /// <summary>
+        /// A reply with a spoiled CRC is refused by the check, and one with a parity of 7, which
+        /// the form cannot show, fails while the form is filled; either way the port is closed.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 0, new[] { "Open COM PORT >> OK", "Connected is Flase" }, "Please Check Baud Rate, Parity, Stop Bits, Slave Address")]
+        [InlineData(true, 7, new[] { "Open COM PORT >> OK", "Connected is OK", "Read Value >> OK", "Connected Flase!! Check COM PORT" }, "Connected Flase!! Check COM PORT")]
+        public void ConnectRefusesABadReplyAndClosesThePort(bool goodCrc, byte parity, string[] lines, string message)
         {
             using (Pty pty = new Pty())
             using (Screen screen = new Screen())
             {
                 byte[] body = new byte[311];
-                body[0] = 1; body[1] = 3; body[2] = 0x34;
-                pty.Answer(Pty.Frame(body, goodCrc: false));
+                body[0] = 1; body[1] = 3; body[2] = 0x34; body[8] = parity;
+                pty.Answer(Pty.Frame(body, goodCrc));
                 screen.Connect(pty.Name);
-                Assert.Equal(new[] { "Open COM PORT >> OK", "Connected is Flase" }, screen.Lines);
-                Assert.Equal(new[] { "Please Check Baud Rate, Parity, Stop Bits, Slave Address" }, screen.Messages);
-                Assert.False(screen.Port.IsOpen);
-                Assert.True(screen.Get<Button>("button1").Enabled);
-            }
-        }
-
-        [Fact]
-        public void ConnectClosesThePortWhenTheReplyHoldsAValueTheFormCannotShow()
-        {
-            using (Pty pty = new Pty())
-            using (Screen screen = new Screen())
-            {
-                byte[] body = new byte[311];
-                body[0] = 1; body[1] = 3; body[2] = 0x34; body[8] = 7;
-                pty.Answer(Pty.Frame(body));
-                screen.Connect(pty.Name);
-                Assert.Equal(new[] { "Connected Flase!! Check COM PORT" }, screen.Messages);
+                Assert.Equal(lines, screen.Lines);
+                Assert.Equal(new[] { message }, screen.Messages);
                 Assert.False(screen.Port.IsOpen);
                 Assert.True(screen.Get<Button>("button1").Enabled);
             }
