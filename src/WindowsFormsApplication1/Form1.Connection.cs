@@ -192,7 +192,7 @@ namespace WindowsFormsApplication1
                 	// thread for that time. A longer reply or a slower baud rate may need more
                 	// time.
                 	System.Threading.Thread.Sleep(1000);
-                	backdata.Data_Modbus=_mainController.ReivedData_Modbus(port);
+                	backdata.Data_Modbus=_mainController.ReceivedData_Modbus(port);
                 	
                 	// A 0x01 at index 155 is taken as the sign of a valid reply. The offsets read
                 	// below (0 to 154) only hold if the returned buffer has at least 156 bytes.

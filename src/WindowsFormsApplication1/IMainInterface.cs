@@ -24,12 +24,12 @@ namespace WindowsFormsApplication1
 
         void Write_Config(SerialPort port, byte[] data);
 
-        byte[] ReivedData_Modbus(SerialPort port);
+        byte[] ReceivedData_Modbus(SerialPort port);
 
         /// <summary>
         /// Returns only success or failure for a function 16 reply, not the reply bytes.
         /// </summary>
-        bool ReivedData_Func16(SerialPort port);
+        bool ReceivedData_Func16(SerialPort port);
     }
 
     /// <summary>

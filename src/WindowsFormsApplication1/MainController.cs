@@ -25,7 +25,7 @@ namespace WindowsFormsApplication1
         }
         #region TestIO
         /// <summary>測試方法是否可用</summary>
-        public byte[] ReivedData_Modbus(SerialPort port)
+        public byte[] ReceivedData_Modbus(SerialPort port)
         {
             // Collects the bytes the checksum is computed over; its count must match the CRC
             // position in the frame.
@@ -697,7 +697,7 @@ namespace WindowsFormsApplication1
         /// Reads an analog reply of 21 bytes: 19 bytes covered by the CRC, then the two CRC bytes
         /// at 19 and 20.
         /// </summary>
-        public byte[] ReivedData_Analog(SerialPort port)
+        public byte[] ReceivedData_Analog(SerialPort port)
         {
             // Holds bytes 0..18, the range the checksum covers.
             List<byte> id = new List<byte>();
@@ -786,7 +786,7 @@ namespace WindowsFormsApplication1
         /// Checks a write acknowledgement: an 8-byte reply whose CRC over bytes 0..5 sits in bytes
         /// 6 and 7.
         /// </summary>
-        public bool ReivedData_Func16(SerialPort port)
+        public bool ReceivedData_Func16(SerialPort port)
         {
             // Holds bytes 0..5, the range the acknowledgement checksum covers.
             List<byte> id = new List<byte>();

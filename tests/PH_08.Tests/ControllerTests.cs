@@ -41,9 +41,9 @@ namespace PH_08.Tests
             {
                 byte[] body = new byte[] { 1, 4, 16 }.Concat(Enumerable.Range(100, 16).Select(b => (byte)b)).ToArray();
                 Receive(pty, port, Pty.Frame(body));
-                Assert.Equal(body.Skip(3).Concat(new byte[] { 1 }), controller.ReivedData_Analog(port));
+                Assert.Equal(body.Skip(3).Concat(new byte[] { 1 }), controller.ReceivedData_Analog(port));
                 Receive(pty, port, Pty.Frame(body, goodCrc: false));
-                Assert.Equal(body.Skip(3).Concat(new byte[] { 0 }), controller.ReivedData_Analog(port));
+                Assert.Equal(body.Skip(3).Concat(new byte[] { 0 }), controller.ReceivedData_Analog(port));
             });
         }
 
@@ -64,7 +64,7 @@ namespace PH_08.Tests
             OnLine((pty, port, controller) =>
             {
                 Receive(pty, port, Pty.Frame(new byte[] { 1, 6, 0, 1, 0, 4 }));
-                Assert.False(controller.ReivedData_Func16(port));
+                Assert.False(controller.ReceivedData_Func16(port));
             });
         }
     }
