@@ -35,9 +35,9 @@ namespace WindowsFormsApplication1
             // short read leaves the rest of buf as zero, and the CRC check then fails.
             int n = Math.Min(port.BytesToRead, buf.Length);
             // Validity flag written into the last byte of the result.
-            byte i = 0;
+            byte valid = 0;
             // Used here only as a holder for the computed checksum.
-            CommandSender dology = new CommandSender();
+            CommandSender expected = new CommandSender();
             // A single Read call may return fewer bytes than requested, so a frame that is still
             // arriving is checked incomplete.
             port.Read(buf, 0, n);
@@ -354,12 +354,12 @@ namespace WindowsFormsApplication1
             id.Add(buf[310]);
             // The CRC runs over the first 311 bytes exactly; if the device sends a different
             // register count, both the checked range and the trailer positions must move together.
-            dology.CheckSum = CRC16.ComputeChecksum(id.ToArray());
+            expected.CheckSum = CRC16.ComputeChecksum(id.ToArray());
             // A 313-byte frame is expected: bytes 0..310 are covered by the CRC and bytes 311 and
             // 312 hold it, low byte first as CRC16 returns it.
-            if (dology.CheckSum[0] == buf[311] && dology.CheckSum[1] == buf[312])
+            if (expected.CheckSum[0] == buf[311] && expected.CheckSum[1] == buf[312])
             {
-                i = 1;
+                valid = 1;
                 // Result layout: 155 payload bytes followed by one validity flag at index 155 (1
                 // when the CRC matched, 0 otherwise).
                 byte[] aa = new byte[156];
@@ -524,14 +524,14 @@ namespace WindowsFormsApplication1
                 aa[154] = buf[310];
                 // Callers must read this last byte before trusting the payload; the payload itself
                 // is filled the same way whether or not the CRC matched.
-                aa[155] = i;
+                aa[155] = valid;
                 return aa;
             }
             else
             {
                 // On a CRC mismatch the payload is still returned so the caller can display it,
                 // only flagged as invalid.
-                i = 0;
+                valid = 0;
                 byte[] aa = new byte[156];
                 aa[0] = buf[3];
                 aa[1] = buf[4];
@@ -688,7 +688,7 @@ namespace WindowsFormsApplication1
                 aa[152] = buf[306];
                 aa[153] = buf[308];
                 aa[154] = buf[310];
-                aa[155] = i;
+                aa[155] = valid;
                 return aa;
             }
         }
@@ -705,8 +705,8 @@ namespace WindowsFormsApplication1
             // Up to 30 bytes are read, but only the first 21 are used; any trailing bytes beyond
             // 21 are dropped with buf.
             int n = Math.Min(port.BytesToRead, buf.Length);
-            byte i = 0;
-            CommandSender dology = new CommandSender();
+            byte valid = 0;
+            CommandSender expected = new CommandSender();
             port.Read(buf, 0, n);
             id.Add(buf[0]);
             id.Add(buf[1]);
@@ -727,10 +727,10 @@ namespace WindowsFormsApplication1
             id.Add(buf[16]);
             id.Add(buf[17]);
             id.Add(buf[18]);
-            dology.CheckSum = CRC16.ComputeChecksum(id.ToArray());
-            if (dology.CheckSum[0] == buf[19] && dology.CheckSum[1] == buf[20])
+            expected.CheckSum = CRC16.ComputeChecksum(id.ToArray());
+            if (expected.CheckSum[0] == buf[19] && expected.CheckSum[1] == buf[20])
             {
-                i = 1;
+                valid = 1;
                 // Result layout: the 16 bytes 3..18 unchanged, in order, then the validity flag at
                 // index 16.
                 byte[] aa = new byte[17];
@@ -754,12 +754,12 @@ namespace WindowsFormsApplication1
                 aa[15] = buf[18];
                 // 1 means the CRC matched, 0 means it did not; the 16 data bytes are returned in
                 // both cases.
-                aa[16] = i;
+                aa[16] = valid;
                 return aa;
             }
             else
             {
-                i = 0;
+                valid = 0;
                 byte[] aa = new byte[17];
                 aa[0] = buf[3];
                 aa[1] = buf[4];
@@ -777,7 +777,7 @@ namespace WindowsFormsApplication1
                 aa[13] = buf[16];
                 aa[14] = buf[17];
                 aa[15] = buf[18];
-                aa[16] = i;
+                aa[16] = valid;
                 return aa;
             }
         }
@@ -791,7 +791,7 @@ namespace WindowsFormsApplication1
             // Holds bytes 0..5, the range the acknowledgement checksum covers.
             List<byte> id = new List<byte>();
             byte[] buf = new byte[50];
-            CommandSender dology = new CommandSender();
+            CommandSender expected = new CommandSender();
             // Exactly 8 bytes are requested, but Read can return fewer; missing bytes stay zero
             // and the check then returns false.
             port.Read(buf, 0, 8);
@@ -801,10 +801,10 @@ namespace WindowsFormsApplication1
             id.Add(buf[3]);
             id.Add(buf[4]);
             id.Add(buf[5]);
-            dology.CheckSum = CRC16.ComputeChecksum(id.ToArray());
+            expected.CheckSum = CRC16.ComputeChecksum(id.ToArray());
             // Besides the CRC, byte 1 must equal 16, so a reply carrying any other function code
             // is rejected even with a correct CRC.
-            if (dology.CheckSum[0] == buf[6] && dology.CheckSum[1] == buf[7] && buf[1] == 16)
+            if (expected.CheckSum[0] == buf[6] && expected.CheckSum[1] == buf[7] && buf[1] == 16)
             {
                 return true;
             }
