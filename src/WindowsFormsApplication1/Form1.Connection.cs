@@ -36,7 +36,7 @@ namespace WindowsFormsApplication1
 		{
 			comboBox1.Items.Clear();
 			
-			string[] stringList=null;
+			string[] portNames=null;
 			
 			int devices=(-1);
 			
@@ -45,23 +45,23 @@ namespace WindowsFormsApplication1
 			
 			// GetPortNames returns names in no guaranteed order. The list keeps that order, while
 			// the default text uses the sorted first name.
-			stringList = SerialPort.GetPortNames();
-			if(stringList.Length>0)
+			portNames = SerialPort.GetPortNames();
+			if(portNames.Length>0)
 			{
 				// index stays null, so the loop only stops at the last element and adds every name
 				// exactly once.
 				do
 				{
 					devices++;
-					comboBox1.Items.Add(stringList[devices]);
+					comboBox1.Items.Add(portNames[devices]);
 				}
-				while(!(stringList[devices] == index || (devices == stringList.GetUpperBound(0))));
-				Array.Sort(stringList);
-				if ((devices == stringList.GetUpperBound(0)))
+				while(!(portNames[devices] == index || (devices == portNames.GetUpperBound(0))));
+				Array.Sort(portNames);
+				if ((devices == portNames.GetUpperBound(0)))
 				{
-					index = stringList[0];
+					index = portNames[0];
 				}
-				comboBox1.Text = stringList[0];
+				comboBox1.Text = portNames[0];
 			}
 			
 		}
@@ -72,13 +72,13 @@ namespace WindowsFormsApplication1
 		/// </summary>
 		private void button1_Click_1(object sender, EventArgs e)
 		{
-			string text = comboBox1.Text;
-			string test = comboBox2.Text;
-			string test2 = comboBox3.Text;
-			string test3 = comboBox4.Text;
+			string portName = comboBox1.Text;
+			string baudRate = comboBox2.Text;
+			string parity = comboBox3.Text;
+			string stopBits = comboBox4.Text;
 			Slave_Addr = comboBox11.Text;
 			
-			if(text == "")
+			if(portName == "")
             {
             	MessageBox.Show("Please Enter COM PORT");
             }
@@ -86,7 +86,7 @@ namespace WindowsFormsApplication1
             {
             	port.PortName= comboBox1.Text;
             }
-            if(test == "")
+            if(baudRate == "")
             {
             	MessageBox.Show("Please Enter Baud Rate");
             }
@@ -94,36 +94,35 @@ namespace WindowsFormsApplication1
             {
            		// Convert.ToInt32 throws for text that is not a number. This handler does not
            		// catch that exception.
-           		int int_Baudrate = Convert.ToInt32(test);
-            	port.BaudRate = int_Baudrate;
+            	port.BaudRate = Convert.ToInt32(baudRate);
             }
             // Parity text other than None, Even or Odd leaves the port's previous parity
             // unchanged. The stop-bit check below behaves the same way.
-            if(test2 == "")
+            if(parity == "")
             {
             	MessageBox.Show("Please Enter Parity");
             }
-            else if(test2 == "None")
+            else if(parity == "None")
             {
             	port.Parity = Parity.None;
             }
-            else if(test2 == "Even")
+            else if(parity == "Even")
             {
             	port.Parity = Parity.Even;
             }
-            else if(test2 == "Odd")
+            else if(parity == "Odd")
             {
             	port.Parity = Parity.Odd;
             }
-            if(test3 == "")
+            if(stopBits == "")
             {
             	MessageBox.Show("Please Enter Stop Bits");
             }
-            else if(test3 == "1")
+            else if(stopBits == "1")
             {
             	port.StopBits = StopBits.One;
             }
-            else if(test3 == "2")
+            else if(stopBits == "2")
             {
             	port.StopBits = StopBits.Two;
             }
@@ -132,7 +131,7 @@ namespace WindowsFormsApplication1
             	MessageBox.Show("Please Enter Slave Address");
             }
             
-            if(text != "" && test != "" && test2 != "" && test3 != "" &&  Slave_Addr != "")
+            if(portName != "" && baudRate != "" && parity != "" && stopBits != "" &&  Slave_Addr != "")
             {
             	// Data bits are fixed at 8 and are not offered in the form.
             	port.DataBits = 8;
@@ -166,7 +165,6 @@ namespace WindowsFormsApplication1
 					backdata.SlaveAddress = Convert.ToByte(Slave_Addr);
 					
 					List<byte> Data_Temp= new List<byte>();
-				    List<byte> Data_Backdata= new List<byte>();
 				    
 				    // Modbus RTU request frame: slave address, function 0x03 (read holding
 				    // registers), start register 0x0001, register count 0x009A (154). Every field
@@ -204,10 +202,10 @@ namespace WindowsFormsApplication1
                 		// Bytes 0 and 1 hold the timeout high byte first. They are swapped here
                 		// because BitConverter reads little-endian on Windows. For example,
                 		// 0x01,0xF4 becomes {0xF4,0x01}, which gives 500.
-                		List<byte> Master_Timeout1 = new List<byte>();
-                		Master_Timeout1.Add(backdata.Data_Modbus[1]);
-				     	Master_Timeout1.Add(backdata.Data_Modbus[0]);
-				    	int Mastertimeout = BitConverter.ToUInt16(Master_Timeout1.ToArray(),0);
+                		List<byte> timeoutBytes = new List<byte>();
+                		timeoutBytes.Add(backdata.Data_Modbus[1]);
+				     	timeoutBytes.Add(backdata.Data_Modbus[0]);
+				    	int Mastertimeout = BitConverter.ToUInt16(timeoutBytes.ToArray(),0);
 				    	textBox1.Text = Convert.ToString(Mastertimeout);
 				    	
 				    	// Byte 2 is a code that maps to the list position in comboBox7. A code not
@@ -1028,14 +1026,13 @@ namespace WindowsFormsApplication1
 					// The baud rate is sent as the number shown in comboBox7. Only its low 16 bits
 					// go into the frame, high byte first. For example, 9600 = 0x2580, which is
 					// sent as 0x25, 0x80.
-					int test = Convert.ToInt32(comboBox7.Text);
-					byte[] test1 = BitConverter.GetBytes(test);
+					byte[] baudRate = BitConverter.GetBytes(Convert.ToInt32(comboBox7.Text));
 					// Only the low byte of each index is sent. This assumes the lists have fewer
 					// than 256 items.
-					byte[] test2 = BitConverter.GetBytes(comboBox8.SelectedIndex);
+					byte[] parity = BitConverter.GetBytes(comboBox8.SelectedIndex);
 					// Adds back the 1 that was subtracted when the value was read, so the device
 					// gets its 1-based value.
-					byte[] test3 = BitConverter.GetBytes(comboBox9.SelectedIndex+0x01);
+					byte[] stopBits = BitConverter.GetBytes(comboBox9.SelectedIndex+0x01);
 					
 					CommandSender backdata = new CommandSender();
 					
@@ -1058,14 +1055,14 @@ namespace WindowsFormsApplication1
 				    // high byte and is sent first.
 				    Data_Temp.Add(Master_Timeout[1]);
 				   	Data_Temp.Add(Master_Timeout[0]);
-				   	Data_Temp.Add(test1[1]);
-				   	Data_Temp.Add(test1[0]);
+				   	Data_Temp.Add(baudRate[1]);
+				   	Data_Temp.Add(baudRate[0]);
 					// The parity and stop-bit registers carry their value in the low byte, so each
 					// high byte is 0.
 					Data_Temp.Add(0x00);
-					Data_Temp.Add(test2[0]);
+					Data_Temp.Add(parity[0]);
 					Data_Temp.Add(0x00);
-					Data_Temp.Add(test3[0]);
+					Data_Temp.Add(stopBits[0]);
                 	
                 	backdata.CheckSum=CRC16.ComputeChecksum(Data_Temp.ToArray());
                 	Data_Temp.Add(backdata.CheckSum[0]);
