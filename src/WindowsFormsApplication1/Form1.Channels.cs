@@ -222,8 +222,7 @@ namespace WindowsFormsApplication1
             // This reports only whether the function-16 reply was judged an acceptance. The
             // register values are not read back, so OK means the device acknowledged the write,
             // not that the values were verified.
-            bool result = _mainController.ReceivedData_Func16(port);
-            if (result)
+            if (_mainController.ReceivedData_Func16(port))
             {
                 listBox1.Items.Add("Write Config Mode >> OK");
             }
@@ -426,8 +425,7 @@ namespace WindowsFormsApplication1
             // acknowledgement.
             System.Threading.Thread.Sleep(500);
 
-            bool result = _mainController.ReceivedData_Func16(port);
-            if (result)
+            if (_mainController.ReceivedData_Func16(port))
             {
                 listBox1.Items.Add("Write Input ID >> OK");
             }
@@ -629,8 +627,7 @@ namespace WindowsFormsApplication1
 
             // Success here means only that the device acknowledged the write. The output IDs are
             // not read back.
-            bool result = _mainController.ReceivedData_Func16(port);
-            if (result)
+            if (_mainController.ReceivedData_Func16(port))
             {
                 listBox1.Items.Add("Write Output ID >> OK");
             }
