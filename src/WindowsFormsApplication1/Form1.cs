@@ -360,8 +360,7 @@ namespace WindowsFormsApplication1
         private TextBox textBox1;
         private Label label161;
         /// <summary>
-        /// This is not assigned in the code shown, so it stays null until something sets it.
-        /// Anything that uses it before then throws a NullReferenceException.
+        /// Set by SetController, which MainController's constructor calls with itself.
         /// </summary>
         private MainController _mainController;
         /// <summary>
@@ -370,9 +369,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private string Slave_Addr ="0";
         /// <summary>
-        /// The timeout is held as a one-byte array, so it can only carry a value from 0 to 255. It
-        /// starts at 0x00 until something assigns a new array; replacing it with a longer array
-        /// changes what any code reading the whole array gets.
+        /// The master timeout that Write Config last parsed, as BitConverter's bytes, low byte first.
         /// </summary>
         private byte[] Master_Timeout = new byte[1] { 0x00 };
 
