@@ -18,9 +18,8 @@ namespace WindowsFormsApplication1
             // The controller must exist before Application.Run, because the form only learns its
             // controller through SetController.
             Form1 view = new Form1();  //直接顯示view會找不到controller
-            // The constructor registers itself with the view; the local variable is kept only to
-            // make that wiring visible here.
-            MainController controller = new MainController(view);
+            // The constructor registers itself with the view.
+            new MainController(view);
             Application.Run(view);
 
         }
